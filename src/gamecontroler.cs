@@ -140,7 +140,7 @@ public class gamecontroler : MonoBehaviour {
                 overad = false;
                 AdsManager.Instance.showBanner();
                 AdsManager.Instance.showBanner1();
-                AdsManager.Instance.showInterstetialUnity();
+                AdsManager.Instance.showUnityInterstital();
                 FireBaseAnalytics.instance.levelloosed();
             }
             player.SetActive(false);
@@ -241,7 +241,7 @@ public class gamecontroler : MonoBehaviour {
 
                 AdsManager.Instance.showBanner();
                 AdsManager.Instance.showBanner1();
-                AdsManager.Instance.showInterstetialUnity();
+                AdsManager.Instance.showUnityInterstital();
                 FireBaseAnalytics.instance.levelcompleted();
               
 
