@@ -22,6 +22,8 @@ public static class Program
     public static void Run(TextReader input, string gameId)
     {
         unityGameId = gameId;
+        Application.identifier = "com.example.shooter";
+        Application.companyName = "ExampleGames";
         PlayerLoop.Begin(26, BuildScene);
         Frame();
         string line;

@@ -77,9 +77,11 @@ public class MainmenuManager : MonoBehaviour
     }
     public void rate()
     {
+        Application.OpenURL("market://details?id=" + Application.identifier);
     }
     public void more()
     {
+        Application.OpenURL("market://search?q=pub:" + Application.companyName);
     }
     public void yesbtn()
     {

@@ -131,6 +131,14 @@ public class JobTests
     }
 
     [Fact]
+    public void RateAndMoreOpenTheStorePages()
+    {
+        string[] steps = Run("MainmenuManager.rate\nMainmenuManager.more");
+        Assert.Equal("Opens market://details?id=com.example.shooter\n" + Menu, steps[1]);
+        Assert.Equal("Opens market://search?q=pub:ExampleGames\n" + Menu, steps[2]);
+    }
+
+    [Fact]
     public void BattleLoadsTheSceneAfterTheSavedOneAndNonePastTheLast()
     {
         Assert.StartsWith("[scene 1 |", Run("forads.battle")[1]);

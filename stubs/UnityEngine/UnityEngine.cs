@@ -120,9 +120,20 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>
+    /// identifier and companyName are the player settings a build would hold; the host sets them.
+    /// OpenURL prints the address it would hand to the system.
+    /// </summary>
     public static class Application
     {
         public static int loadedLevel;
+        public static string identifier;
+        public static string companyName;
+
+        public static void OpenURL(string url)
+        {
+            Console.WriteLine("Opens " + url);
+        }
 
         public static void Quit()
         {
