@@ -69,6 +69,7 @@ public static class Program
         Wire(controller);
         controller.player.AddComponent<FPSPlayer>().hitPoints = 100;
         controller.health.maxValue = 100;
+        // The health panel and its poor-internet text start hidden, as nothing in Start hides them.
         controller.HealthPannel.SetActive(false);
         controller.poortext.SetActive(false);
     }
