@@ -105,8 +105,8 @@ public class FireBaseAnalytics : MonoBehaviour
         }
     }
     /// <summary>
-    /// Levels 1 to 16 send "hero_levelbtnN" and 17 to 25 send "level_N". Level 20, and anything
-    /// below 1 or above 25, sends nothing.
+    /// Levels 1 to 16 send "hero_levelbtnN" and 17 to 25 send "level_N". Anything below 1 or
+    /// above 25 sends nothing.
     /// </summary>
     public void levelsbuttons(int level)
     {
@@ -173,6 +173,9 @@ public class FireBaseAnalytics : MonoBehaviour
                 break;
             case 19:
                 FirebaseAnalytics.LogEvent("level_19");
+                break;
+            case 20:
+                FirebaseAnalytics.LogEvent("level_20");
                 break;
             case 21:
                 FirebaseAnalytics.LogEvent("level_21");

@@ -127,7 +127,7 @@ public class JobTests
         Assert.Equal("Analytics event hero_rewardedbtncash\n" + Menu, steps[1]);
         Assert.Equal(Menu, steps[2]);
         Assert.Equal("Analytics event hero__levelbtn14\n" + Menu, steps[3]);
-        Assert.Equal(Menu, steps[4]);
+        Assert.Equal("Analytics event level_20\n" + Menu, steps[4]);
     }
 
     [Fact]
